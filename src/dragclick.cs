@@ -1,0 +1,54 @@
+using UnityEngine;
+
+public class dragclick : MonoBehaviour
+{
+	private bool startTouch;
+	private Vector3 startItemPosition;
+	private Vector3 startTouchPos;
+	public Transform objeto;
+	private float hitDistance = 10.0f;
+
+	
+	private void Start ()
+	{
+		startTouch = false;
+	}
+	
+	
+	private void Update ()
+	{
+		
+		if(Input.GetKey(KeyCode.A)){
+			
+			
+			
+			Ray ray = Camera.main.ScreenPointToRay (Input.mousePosition);
+			RaycastHit hit;
+		
+			if (Physics.Raycast (ray, out hit, 100.0f) && hit.collider.tag == "Draggable" && !startTouch) {
+				hitDistance = hit.distance;
+				
+				startTouchPos = Camera.main.ScreenToWorldPoint(new Vector3 (Input.mousePosition.x, Input.mousePosition.y, hitDistance));
+				startTouch = true;
+			}
+			
+			
+			if(startTouch){
+				Vector3 touchPos = Camera.main.ScreenToWorldPoint(new Vector3 (Input.mousePosition.x, Input.mousePosition.y, hitDistance));  
+			
+        		Vector3 currentPos = objeto.position;
+				currentPos.x = touchPos.x;
+				currentPos.z = startItemPosition.z;
+				currentPos.x = startItemPosition.x + (touchPos.x-startTouchPos.x);
+				currentPos.z = startItemPosition.z;
+				if((currentPos.x < 4)&&(currentPos.x > -71) ){
+						objeto.position = currentPos; 
+				}
+			}
+		}else{
+			startTouch = false;
+			startItemPosition = objeto.position;
+		}
+		
+	}
+}
