@@ -128,8 +128,9 @@ public static class Cenas
 		config.novofundo = textura("fundo" + n);
 
 		GameObject efeito = objeto("efeito", 0, 0, 40, "efeito0");
-		efeito.AddComponent<trocaefeitofundo>().textura = texturas("efeito", 3);
-		efeito.GetComponent<trocaefeitofundo>().tempoLancamentoAmigo = 3;
+		trocaefeitofundo troca = efeito.AddComponent<trocaefeitofundo>();
+		troca.textura = texturas("efeito", 3);
+		troca.tempoLancamentoAmigo = 3;
 		efeito.AddComponent<efeitofundorodar>().velocidadeRotacao = 30;
 
 		tempojogo jogo = new GameObject("jogo").AddComponent<tempojogo>();

@@ -27,18 +27,18 @@ public static class Program
 	public static bool executar (string linha)
 	{
 		string[] p = linha.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+		float[] n = new float[p.Length];
+		bool numeros = true;
+		for(int i = 1; i < p.Length; i++){
+			numeros &= float.TryParse(p[i], NumberStyles.Float, CultureInfo.InvariantCulture, out n[i]);
+		}
 		KeyCode tecla;
 		if(p.Length == 2 && p[0] == "key" && Enum.TryParse(p[1], out tecla) && Enum.IsDefined(tecla)){
 			Input.keysDown.Add(tecla);
 			Motor.quadro();
-			Motor.quadro();
-			return true;
-		}
-		float[] n = new float[p.Length];
-		for(int i = 1; i < p.Length; i++){
-			if(!float.TryParse(p[i], NumberStyles.Float, CultureInfo.InvariantCulture, out n[i])){ return false; }
-		}
-		if(p.Length == 3 && p[0] == "click"){
+		}else if(!numeros){
+			return false;
+		}else if(p.Length == 3 && p[0] == "click"){
 			Input.mousePosition = new Vector3(n[1], n[2], 0);
 			Input.mouseDown = true;
 			Motor.quadro();

@@ -3,6 +3,7 @@
  * along +z, box colliders that are never rotated, rigidbodies with gravity.
  */
 using System;
+using System.Collections.Generic;
 
 namespace UnityEngine
 {
@@ -105,8 +106,8 @@ namespace UnityEngine
 		public static Touch[] touches = new Touch[0];
 		public static Vector3 mousePosition;
 		public static bool mouseDown;
-		public static System.Collections.Generic.List<KeyCode> keysDown = new System.Collections.Generic.List<KeyCode>();
-		public static System.Collections.Generic.List<KeyCode> keysHeld = new System.Collections.Generic.List<KeyCode>();
+		public static List<KeyCode> keysDown = new List<KeyCode>();
+		public static List<KeyCode> keysHeld = new List<KeyCode>();
 
 		public static int touchCount { get { return touches.Length; } }
 		public static Touch GetTouch(int index) { return touches[index]; }

@@ -14,9 +14,10 @@ namespace UnityEngine
 		public bool loop;
 		bool tocando;
 
-		public void Play() { tocando = true; Console.WriteLine("music: " + (clip == null ? "-" : clip.name) + (loop ? " (loop)" : "")); }
-		public void Stop() { if (tocando) { Console.WriteLine("music stopped: " + (clip == null ? "-" : clip.name)); } tocando = false; }
-		public static void PlayClipAtPoint(AudioClip clip, Vector3 position) { Console.WriteLine("sound: " + (clip == null ? "-" : clip.name)); }
+		public void Play() { tocando = true; Console.WriteLine("music: " + nome(clip) + (loop ? " (loop)" : "")); }
+		public void Stop() { if (tocando) { Console.WriteLine("music stopped: " + nome(clip)); } tocando = false; }
+		public static void PlayClipAtPoint(AudioClip clip, Vector3 position) { Console.WriteLine("sound: " + nome(clip)); }
+		static string nome(AudioClip clip) { return clip == null ? "-" : clip.name; }
 	}
 
 	public class Texture : Object { }
