@@ -141,7 +141,8 @@ namespace UnityEngine
 		// both objects' scripts hear of it once (a rigidbody on the other side reports its own).
 		static void fisica()
 		{
-			foreach (GameObject o in objetos.ToArray())
+			GameObject[] todos = objetos.ToArray();
+			foreach (GameObject o in todos)
 			{
 				Rigidbody corpo = o.GetComponent<Rigidbody>();
 				Collider meu = o.GetComponent<Collider>();
@@ -149,7 +150,7 @@ namespace UnityEngine
 				corpo.velocity.y -= 9.81f * Time.deltaTime;
 				o.transform.position = o.transform.position + corpo.velocity * Time.deltaTime;
 				if (meu == null) { continue; }
-				foreach (GameObject outro in objetos.ToArray())
+				foreach (GameObject outro in todos)
 				{
 					Collider dele = outro.GetComponent<Collider>();
 					if (outro == o || dele == null || !outro.activeInHierarchy) { continue; }
