@@ -207,7 +207,7 @@ public class clickitem : MonoBehaviour
 					
 					
 					if(tempojogo.combovalor == 8){
-						AudioSource.PlayClipAtPoint(combosom,new Vector3(8.96913f, 3.749565f, 0.85044f));
+						AudioSource.PlayClipAtPoint(combosom,Camera.main.transform.position);
 						tempojogo.combo = "s";
 					
 					}else if(tempojogo.combovalor == 16){

@@ -21,10 +21,8 @@ public class tamanhofonte : MonoBehaviour {
         estadoAnimacaopizza++;
         if(estadoAnimacaopizza >= sequenciatamanho.Length){
             estadoAnimacaopizza = 0;
-        }else{
-            textostart.fontSize = sequenciatamanho[estadoAnimacaopizza];
-            
         }
+        textostart.fontSize = sequenciatamanho[estadoAnimacaopizza];
 	    
 	}
 }
