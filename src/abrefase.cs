@@ -48,22 +48,20 @@ public class abrefase : MonoBehaviour
 					
 						if(hit.collider.gameObject.name==faseabrir)
 						{
-							string levelabrir=faseabrir;
-							 
-							if(levelabrir=="fase3"){
+							if(faseabrir=="fase3"){
 								AudioSource.PlayClipAtPoint(pegaitem, Camera.main.transform.position);
 								Application.OpenURL("market://details?id=com.altalix.pizzeria");
 								
 							}
 							else{
-							string passacena=PlayerPrefs.GetString(levelabrir);
+							string passacena=PlayerPrefs.GetString(faseabrir);
 							// A level counts as unlocked only when its PlayerPrefs entry holds
 							// "s"; otherwise the tap does nothing.
 							if(passacena=="s"){
 							AudioSource.PlayClipAtPoint(pegaitem, Camera.main.transform.position);
 						// animapizza reads this static name to know which scene to load once the
 						// loading animation ends.
-						animapizza.levelopen="cena"+levelabrir;
+						animapizza.levelopen="cena"+faseabrir;
 							Application.LoadLevel("cenaloading");
 							}
 							

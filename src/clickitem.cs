@@ -24,23 +24,23 @@ public class clickitem : MonoBehaviour
 		if (Input.touchCount > 0 && Input.GetTouch(0).phase == TouchPhase.Began){
 			Touch touch = Input.touches[0];
 			Ray ray = Camera.main.ScreenPointToRay (new Vector3 (touch.position.x, touch.position.y, 0));
-			RaycastHit hit = new RaycastHit ();
+			RaycastHit hit;
 			if (Physics.Raycast (ray, out hit) && hit.collider.gameObject == gameObject ) {
 				
 				if(hit.collider.tag == "Inimigos"){
 					
 					Destroy (hit.collider.gameObject);
 					GameObject clone;
-					clone = Instantiate (fogo, gameObject.transform.position, Quaternion.identity) as GameObject;
+					clone = Instantiate (fogo, transform.position, Quaternion.identity) as GameObject;
 					clone.transform.Rotate (270f, -90f, -270f);
 					clone.name = "fogo";
 					GameObject clone2;
-					clone2 = Instantiate (menos10, gameObject.transform.position + new Vector3 (1.4f, 0.9f, 0f), Quaternion.identity) as GameObject;
+					clone2 = Instantiate (menos10, transform.position + new Vector3 (1.4f, 0.9f, 0f), Quaternion.identity) as GameObject;
 					clone2.transform.Rotate (90f, -90f, -270f);
 					clone2.name = "menos10";
 					GameObject clone3;
-					clone3 = Instantiate (explosao, gameObject.transform.position, Quaternion.identity) as GameObject;
-					Destroy (clone3, clone3.gameObject.particleSystem.duration);
+					clone3 = Instantiate (explosao, transform.position, Quaternion.identity) as GameObject;
+					Destroy (clone3, clone3.particleSystem.duration);
 					AudioSource.PlayClipAtPoint(explosaoaudio,Camera.main.transform.position);
 					tempojogo.pontosjogo = (tempojogo.pontosjogo - 10);
 					tremecamera.treme = "s";
@@ -50,10 +50,10 @@ public class clickitem : MonoBehaviour
 					Destroy (hit.collider.gameObject);
 					estrelas.renderer.material = sorteiaItemAmigo();
 					GameObject clone;
-					clone = Instantiate (estrelas, gameObject.transform.position, Quaternion.identity) as GameObject;
-					Destroy (clone, clone.gameObject.particleSystem.duration);
+					clone = Instantiate (estrelas, transform.position, Quaternion.identity) as GameObject;
+					Destroy (clone, clone.particleSystem.duration);
 					GameObject clone2;
-					clone2 = Instantiate (mais10, gameObject.transform.position +  new Vector3(1.2f, 0.6f, 0f), Quaternion.identity) as GameObject;
+					clone2 = Instantiate (mais10, transform.position +  new Vector3(1.2f, 0.6f, 0f), Quaternion.identity) as GameObject;
 					clone2.transform.Rotate (90f, -90f, -270f);
 					clone2.name = "mais10";
 					tempojogo.pontosjogo = (tempojogo.pontosjogo + 10);
@@ -139,7 +139,7 @@ public class clickitem : MonoBehaviour
 	
 		if (Input.GetMouseButtonDown (0)) {
 			Ray ray = Camera.main.ScreenPointToRay (Input.mousePosition);
-			RaycastHit hit = new RaycastHit ();
+			RaycastHit hit;
 		
 			if (Physics.Raycast (ray, out hit) && hit.collider.gameObject == gameObject ) {
 
@@ -150,16 +150,16 @@ public class clickitem : MonoBehaviour
 					
 					Destroy (hit.collider.gameObject);
 					GameObject clone;
-					clone = Instantiate (fogo, gameObject.transform.position, Quaternion.identity) as GameObject;
+					clone = Instantiate (fogo, transform.position, Quaternion.identity) as GameObject;
 					clone.transform.Rotate (270f, -90f, -270f);
 					clone.name = "fogo";
 					GameObject clone2;
-					clone2 = Instantiate (menos10, gameObject.transform.position + new Vector3 (1.4f, 0.9f, 0f), Quaternion.identity) as GameObject;
+					clone2 = Instantiate (menos10, transform.position + new Vector3 (1.4f, 0.9f, 0f), Quaternion.identity) as GameObject;
 					clone2.transform.Rotate (90f, -90f, -270f);
 					clone2.name = "menos10";
 					GameObject clone3;
-					clone3 = Instantiate (explosao, gameObject.transform.position, Quaternion.identity) as GameObject;
-					Destroy (clone3, clone3.gameObject.particleSystem.duration);
+					clone3 = Instantiate (explosao, transform.position, Quaternion.identity) as GameObject;
+					Destroy (clone3, clone3.particleSystem.duration);
 					AudioSource.PlayClipAtPoint(explosaoaudio,Camera.main.transform.position);
 					tempojogo.pontosjogo = (tempojogo.pontosjogo - 10);
 					tremecamera.treme = "s";
@@ -170,10 +170,10 @@ public class clickitem : MonoBehaviour
 					Destroy (hit.collider.gameObject);
 					estrelas.renderer.material = sorteiaItemAmigo();
 					GameObject clone;
-					clone = Instantiate (estrelas, gameObject.transform.position, Quaternion.identity) as GameObject;
-					Destroy (clone, clone.gameObject.particleSystem.duration);
+					clone = Instantiate (estrelas, transform.position, Quaternion.identity) as GameObject;
+					Destroy (clone, clone.particleSystem.duration);
 					GameObject clone2;
-					clone2 = Instantiate (mais10, gameObject.transform.position +  new Vector3(1.2f, 0.6f, 0f), Quaternion.identity) as GameObject;
+					clone2 = Instantiate (mais10, transform.position +  new Vector3(1.2f, 0.6f, 0f), Quaternion.identity) as GameObject;
 					clone2.transform.Rotate (90f, -90f, -270f);
 					clone2.name = "mais10";
 					tempojogo.pontosjogo = (tempojogo.pontosjogo + 10);

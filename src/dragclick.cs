@@ -37,8 +37,6 @@ public class dragclick : MonoBehaviour
 				Vector3 touchPos = Camera.main.ScreenToWorldPoint(new Vector3 (Input.mousePosition.x, Input.mousePosition.y, hitDistance));  
 			
         		Vector3 currentPos = objeto.position;
-				currentPos.x = touchPos.x;
-				currentPos.z = startItemPosition.z;
 				currentPos.x = startItemPosition.x + (touchPos.x-startTouchPos.x);
 				currentPos.z = startItemPosition.z;
 				if((currentPos.x < 4)&&(currentPos.x > -71) ){

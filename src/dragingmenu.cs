@@ -36,8 +36,6 @@ public class dragingmenu : MonoBehaviour
 				Vector3 touchPos = Camera.main.ScreenToWorldPoint(new Vector3 (Input.GetTouch(0).position.x, Input.GetTouch(0).position.y, hitDistance));  
 			
         		Vector3 currentPos = objeto.position;
-				currentPos.x = touchPos.x;
-				currentPos.z = startItemPosition.z;
 				currentPos.x = startItemPosition.x + (touchPos.x-startTouchPos.x);
 				currentPos.z = startItemPosition.z;
 				if((currentPos.x < 4)&&(currentPos.x > -71) ){

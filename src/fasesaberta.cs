@@ -19,7 +19,7 @@ public class fasesaberta : MonoBehaviour
 		
 		
 		
-		string teste = (this.gameObject.name).ToString();
+		string teste = this.gameObject.name;
 		
 		if(teste == "fase4"){
 			int numeroestrelas = maximorecord(4);

@@ -40,7 +40,7 @@ public class inimigos : MonoBehaviour
 					int queminimigo = UnityEngine.Random.Range(0, listaDePrefabs.Length);
 					GameObject clone;
 	                clone = Instantiate(listaDePrefabs[queminimigo], listaDeReferencia[sorteio].position, Quaternion.identity) as GameObject;
-					clone.name = string.Concat("Objeto", i);
+					clone.name = "Objeto" + i;
 					clone.tag = "Inimigos";
 				}	
 				

@@ -7,7 +7,7 @@ public class ratings : MonoBehaviour
 
 	private void Start ()
 	{
-		string nomedofase = (this.gameObject.name).ToString();
+		string nomedofase = this.gameObject.name;
 		int estrelarecord = PlayerPrefs.GetInt("record"+nomedofase);
 		
 		if(estrelarecord == 0){

@@ -107,11 +107,11 @@ public class tempojogo : MonoBehaviour {
             {
                 comboobject.renderer.material = materiaiscombo[0];
                 GameObject tempobj1 =
-                (GameObject)Instantiate(comboobject, centrojogo.gameObject.transform.position, Quaternion.identity);
+                (GameObject)Instantiate(comboobject, centrojogo.position, Quaternion.identity);
                 tempobj1.transform.Rotate(90, -90, -270);
                 comboparticula.renderer.material = materiaiscombo[0];
-                GameObject tempobj = (GameObject)Instantiate(comboparticula, centrojogo.gameObject.transform.position, Quaternion.identity);
-                Destroy(tempobj, tempobj.gameObject.particleSystem.duration);
+                GameObject tempobj = (GameObject)Instantiate(comboparticula, centrojogo.position, Quaternion.identity);
+                Destroy(tempobj, tempobj.particleSystem.duration);
                 pontosjogo = pontosjogo + 50;
                 tremecamera.treme = "s";
             }
@@ -119,11 +119,11 @@ public class tempojogo : MonoBehaviour {
             {
                 comboobject.renderer.material = materiaiscombo[1];
                 GameObject tempobj1 =
-                (GameObject)Instantiate(comboobject, centrojogo.gameObject.transform.position, Quaternion.identity);
+                (GameObject)Instantiate(comboobject, centrojogo.position, Quaternion.identity);
                 tempobj1.transform.Rotate(90, -90, -270);
                 comboparticula.renderer.material = materiaiscombo[1];
-                GameObject tempobj = (GameObject)Instantiate(comboparticula, centrojogo.gameObject.transform.position, Quaternion.identity);
-                Destroy(tempobj, tempobj.gameObject.particleSystem.duration);
+                GameObject tempobj = (GameObject)Instantiate(comboparticula, centrojogo.position, Quaternion.identity);
+                Destroy(tempobj, tempobj.particleSystem.duration);
                 pontosjogo = pontosjogo + 100;
                 tremecamera.treme = "s";
             }
@@ -131,11 +131,11 @@ public class tempojogo : MonoBehaviour {
             {
                 comboobject.renderer.material = materiaiscombo[2];
                 GameObject tempobj1 =
-                (GameObject)Instantiate(comboobject, centrojogo.gameObject.transform.position, Quaternion.identity);
+                (GameObject)Instantiate(comboobject, centrojogo.position, Quaternion.identity);
                 tempobj1.transform.Rotate(90, -90, -270);
                 comboparticula.renderer.material = materiaiscombo[2];
-                GameObject tempobj = (GameObject)Instantiate(comboparticula, centrojogo.gameObject.transform.position, Quaternion.identity);
-                Destroy(tempobj, tempobj.gameObject.particleSystem.duration);
+                GameObject tempobj = (GameObject)Instantiate(comboparticula, centrojogo.position, Quaternion.identity);
+                Destroy(tempobj, tempobj.particleSystem.duration);
                 pontosjogo = pontosjogo + 200;
                 tremecamera.treme = "s";
             }
@@ -143,11 +143,11 @@ public class tempojogo : MonoBehaviour {
             {
                 comboobject.renderer.material = materiaiscombo[3];
                 GameObject tempobj1 =
-                (GameObject)Instantiate(comboobject, centrojogo.gameObject.transform.position, Quaternion.identity);
+                (GameObject)Instantiate(comboobject, centrojogo.position, Quaternion.identity);
                 tempobj1.transform.Rotate(90, -90, -270);
                 comboparticula.renderer.material = materiaiscombo[3];
-                GameObject tempobj = (GameObject)Instantiate(comboparticula, centrojogo.gameObject.transform.position, Quaternion.identity);
-                Destroy(tempobj, tempobj.gameObject.particleSystem.duration);
+                GameObject tempobj = (GameObject)Instantiate(comboparticula, centrojogo.position, Quaternion.identity);
+                Destroy(tempobj, tempobj.particleSystem.duration);
                 pontosjogo = pontosjogo + 500;
                 tremecamera.treme = "s";
             }
@@ -155,11 +155,11 @@ public class tempojogo : MonoBehaviour {
             {
                 comboobject.renderer.material = materiaiscombo[3];
                 GameObject tempobj1 =
-                (GameObject)Instantiate(comboobject, centrojogo.gameObject.transform.position, Quaternion.identity);
+                (GameObject)Instantiate(comboobject, centrojogo.position, Quaternion.identity);
                 tempobj1.transform.Rotate(90, -90, -270);
                 comboparticula.renderer.material = materiaiscombo[3];
-                GameObject tempobj = (GameObject)Instantiate(comboparticula, centrojogo.gameObject.transform.position, Quaternion.identity);
-                Destroy(tempobj, tempobj.gameObject.particleSystem.duration);
+                GameObject tempobj = (GameObject)Instantiate(comboparticula, centrojogo.position, Quaternion.identity);
+                Destroy(tempobj, tempobj.particleSystem.duration);
                 pontosjogo = pontosjogo + 500;
                 tremecamera.treme = "s";
             }
@@ -167,11 +167,11 @@ public class tempojogo : MonoBehaviour {
             {
                 comboobject.renderer.material = materiaiscombo[3];
                 GameObject tempobj1 =
-                (GameObject)Instantiate(comboobject, centrojogo.gameObject.transform.position, Quaternion.identity);
+                (GameObject)Instantiate(comboobject, centrojogo.position, Quaternion.identity);
                 tempobj1.transform.Rotate(90, -90, -270);
                 comboparticula.renderer.material = materiaiscombo[3];
-                GameObject tempobj = (GameObject)Instantiate(comboparticula, centrojogo.gameObject.transform.position, Quaternion.identity);
-                Destroy(tempobj, tempobj.gameObject.particleSystem.duration);
+                GameObject tempobj = (GameObject)Instantiate(comboparticula, centrojogo.position, Quaternion.identity);
+                Destroy(tempobj, tempobj.particleSystem.duration);
                 pontosjogo = pontosjogo + 500;
                 tremecamera.treme = "s";
             }
@@ -179,11 +179,11 @@ public class tempojogo : MonoBehaviour {
             {
                 comboobject.renderer.material = materiaiscombo[3];
                 GameObject tempobj1 =
-                (GameObject)Instantiate(comboobject, centrojogo.gameObject.transform.position, Quaternion.identity);
+                (GameObject)Instantiate(comboobject, centrojogo.position, Quaternion.identity);
                 tempobj1.transform.Rotate(90, -90, -270);
                 comboparticula.renderer.material = materiaiscombo[3];
-                GameObject tempobj = (GameObject)Instantiate(comboparticula, centrojogo.gameObject.transform.position, Quaternion.identity);
-                Destroy(tempobj, tempobj.gameObject.particleSystem.duration);
+                GameObject tempobj = (GameObject)Instantiate(comboparticula, centrojogo.position, Quaternion.identity);
+                Destroy(tempobj, tempobj.particleSystem.duration);
                 pontosjogo = pontosjogo + 500;
                 tremecamera.treme = "s";
             }
@@ -191,11 +191,11 @@ public class tempojogo : MonoBehaviour {
             {
                 comboobject.renderer.material = materiaiscombo[3];
                 GameObject tempobj1 =
-                (GameObject)Instantiate(comboobject, centrojogo.gameObject.transform.position, Quaternion.identity);
+                (GameObject)Instantiate(comboobject, centrojogo.position, Quaternion.identity);
                 tempobj1.transform.Rotate(90, -90, -270);
                 comboparticula.renderer.material = materiaiscombo[3];
-                GameObject tempobj = (GameObject)Instantiate(comboparticula, centrojogo.gameObject.transform.position, Quaternion.identity);
-                Destroy(tempobj, tempobj.gameObject.particleSystem.duration);
+                GameObject tempobj = (GameObject)Instantiate(comboparticula, centrojogo.position, Quaternion.identity);
+                Destroy(tempobj, tempobj.particleSystem.duration);
                 pontosjogo = pontosjogo + 500;
                 tremecamera.treme = "s";
             }
