@@ -22,19 +22,19 @@ public class abrefase : MonoBehaviour
 			// The mouse is checked only when no touch began this frame.
 			if(Input.touchCount>0 && Input.GetTouch(0).phase==TouchPhase.Began){
 			Touch tocoutela=Input.touches[0];
-			Ray reyo=Camera.main.ScreenPointToRay(new Vector3(tocoutela.position.x,tocoutela.position.y,0));
+			Ray ray=Camera.main.ScreenPointToRay(new Vector3(tocoutela.position.x,tocoutela.position.y,0));
 				RaycastHit hit;
-				if (Physics.Raycast( reyo, out hit, 1000)){
-				newabre(hit);
+				if (Physics.Raycast( ray, out hit, 1000)){
+				abre(hit);
 					}
 			}
 			else{
 			if(Input.GetMouseButtonDown(0)){
-					Ray reyo2 = Camera.main.ScreenPointToRay(Input.mousePosition);
-					RaycastHit hit2;
+					Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
+					RaycastHit hit;
 					
-						if(Physics.Raycast(reyo2, out hit2)){
-						newabre(hit2);
+						if(Physics.Raycast(ray, out hit)){
+						abre(hit);
 						
 						}
 				}
@@ -44,7 +44,7 @@ public class abrefase : MonoBehaviour
 			Application.LoadLevel("cenastart");
 		}
 	}
-	void newabre(RaycastHit hit){
+	void abre(RaycastHit hit){
 					
 						if(hit.collider.gameObject.name==faseabrir)
 						{
