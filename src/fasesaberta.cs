@@ -19,36 +19,36 @@ public class fasesaberta : MonoBehaviour
 		
 		
 		
-		string teste = this.gameObject.name;
+		string nomefase = this.gameObject.name;
 		
-		if(teste == "fase4"){
-			int numeroestrelas = maximorecord(4);
-			if(numeroestrelas >= 3000){
+		if(nomefase == "fase4"){
+			int somarecords = maximorecord(4);
+			if(somarecords >= 3000){
 				PlayerPrefs.SetString("fase4", "s");
 			}else{
 				PlayerPrefs.SetString("fase4", "n");
 			}
 		}
-		if(teste == "fase8"){
-			int numeroestrelas = maximorecord(8);
-			if(numeroestrelas >= 6000){
+		if(nomefase == "fase8"){
+			int somarecords = maximorecord(8);
+			if(somarecords >= 6000){
 				PlayerPrefs.SetString("fase8", "s");
 			}else{
 				PlayerPrefs.SetString("fase8", "n");
 			}
 		}
-		if(teste == "fase12"){
-			int numeroestrelas = maximorecord(12);
-			if(numeroestrelas >= 9000){
+		if(nomefase == "fase12"){
+			int somarecords = maximorecord(12);
+			if(somarecords >= 9000){
 				PlayerPrefs.SetString("fase12", "s");
 			}else{
 				PlayerPrefs.SetString("fase12", "n");
 			}
 		}
-		string testapizza = PlayerPrefs.GetString(teste);
+		string faseaberta = PlayerPrefs.GetString(nomefase);
 		
 		
-		if(testapizza != "s"){
+		if(faseaberta != "s"){
 			this.gameObject.renderer.material.shader =  Shader.Find("Diffuse");
 		}
 	}
