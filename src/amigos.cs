@@ -78,8 +78,8 @@ public class amigos : MonoBehaviour
 					 // Each friend appears at a random reference point. Prefabs are used in turn,
 					 // and numeroamigo carries over between waves, so with three prefabs a wave of
 					 // 4 uses 0, 1, 2, 0.
-					 int valor=Random.Range(0, listaDeReferencia.Length);
-					GameObject objeto = (GameObject)Instantiate(listaDePrefabs[numeroamigo], listaDeReferencia[valor].position, Quaternion.identity); 
+					 int sorteio=Random.Range(0, listaDeReferencia.Length);
+					GameObject objeto = (GameObject)Instantiate(listaDePrefabs[numeroamigo], listaDeReferencia[sorteio].position, Quaternion.identity); 
 					objeto.name="amigo"+numeroamigo;
 					objeto.tag="Amigos";
 					if(numeroamigo==(listaDePrefabs.Length-1)){

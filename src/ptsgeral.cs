@@ -8,8 +8,8 @@ public class ptsgeral : MonoBehaviour
 	private void Start ()
 	{
 		int pontos = PlayerPrefs.GetInt("pontosgeral");
-		TextMesh store = ptsjogo.gameObject.GetComponent(typeof(TextMesh)) as TextMesh;
-		store.text = "PTS: " + pontos.ToString();
+		TextMesh texto = ptsjogo.gameObject.GetComponent(typeof(TextMesh)) as TextMesh;
+		texto.text = "PTS: " + pontos.ToString();
 		
 		
 	}

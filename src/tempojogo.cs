@@ -50,10 +50,10 @@ public class tempojogo : MonoBehaviour {
                 recordfaseint=pontosjogo;
                 PlayerPrefs.SetInt(configuracaofase.recordfasesta,pontosjogo);
             }
-            TextMesh texto1 = (TextMesh)recordfase.gameObject.GetComponent(typeof(TextMesh));
-            texto1.text = "Record: "+recordfaseint.ToString();
-            TextMesh texto2 = (TextMesh)recordfasewin.gameObject.GetComponent(typeof(TextMesh));
-            texto2.text = "Record: " + recordfaseint.ToString();
+            TextMesh textorecord = (TextMesh)recordfase.gameObject.GetComponent(typeof(TextMesh));
+            textorecord.text = "Record: "+recordfaseint.ToString();
+            TextMesh textorecordwin = (TextMesh)recordfasewin.gameObject.GetComponent(typeof(TextMesh));
+            textorecordwin.text = "Record: " + recordfaseint.ToString();
             if (item1>0 || item2>0 || item3>0){
                 if (!gameover.gameObject.active)
                 {
@@ -106,96 +106,96 @@ public class tempojogo : MonoBehaviour {
             if (combovalor == 8)
             {
                 comboobject.renderer.material = materiaiscombo[0];
-                GameObject tempobj1 =
+                GameObject comboclone =
                 (GameObject)Instantiate(comboobject, centrojogo.position, Quaternion.identity);
-                tempobj1.transform.Rotate(90, -90, -270);
+                comboclone.transform.Rotate(90, -90, -270);
                 comboparticula.renderer.material = materiaiscombo[0];
-                GameObject tempobj = (GameObject)Instantiate(comboparticula, centrojogo.position, Quaternion.identity);
-                Destroy(tempobj, tempobj.particleSystem.duration);
+                GameObject particulaclone = (GameObject)Instantiate(comboparticula, centrojogo.position, Quaternion.identity);
+                Destroy(particulaclone, particulaclone.particleSystem.duration);
                 pontosjogo = pontosjogo + 50;
                 tremecamera.treme = "s";
             }
             if (combovalor == 16)
             {
                 comboobject.renderer.material = materiaiscombo[1];
-                GameObject tempobj1 =
+                GameObject comboclone =
                 (GameObject)Instantiate(comboobject, centrojogo.position, Quaternion.identity);
-                tempobj1.transform.Rotate(90, -90, -270);
+                comboclone.transform.Rotate(90, -90, -270);
                 comboparticula.renderer.material = materiaiscombo[1];
-                GameObject tempobj = (GameObject)Instantiate(comboparticula, centrojogo.position, Quaternion.identity);
-                Destroy(tempobj, tempobj.particleSystem.duration);
+                GameObject particulaclone = (GameObject)Instantiate(comboparticula, centrojogo.position, Quaternion.identity);
+                Destroy(particulaclone, particulaclone.particleSystem.duration);
                 pontosjogo = pontosjogo + 100;
                 tremecamera.treme = "s";
             }
             if (combovalor == 24)
             {
                 comboobject.renderer.material = materiaiscombo[2];
-                GameObject tempobj1 =
+                GameObject comboclone =
                 (GameObject)Instantiate(comboobject, centrojogo.position, Quaternion.identity);
-                tempobj1.transform.Rotate(90, -90, -270);
+                comboclone.transform.Rotate(90, -90, -270);
                 comboparticula.renderer.material = materiaiscombo[2];
-                GameObject tempobj = (GameObject)Instantiate(comboparticula, centrojogo.position, Quaternion.identity);
-                Destroy(tempobj, tempobj.particleSystem.duration);
+                GameObject particulaclone = (GameObject)Instantiate(comboparticula, centrojogo.position, Quaternion.identity);
+                Destroy(particulaclone, particulaclone.particleSystem.duration);
                 pontosjogo = pontosjogo + 200;
                 tremecamera.treme = "s";
             }
             if (combovalor == 32)
             {
                 comboobject.renderer.material = materiaiscombo[3];
-                GameObject tempobj1 =
+                GameObject comboclone =
                 (GameObject)Instantiate(comboobject, centrojogo.position, Quaternion.identity);
-                tempobj1.transform.Rotate(90, -90, -270);
+                comboclone.transform.Rotate(90, -90, -270);
                 comboparticula.renderer.material = materiaiscombo[3];
-                GameObject tempobj = (GameObject)Instantiate(comboparticula, centrojogo.position, Quaternion.identity);
-                Destroy(tempobj, tempobj.particleSystem.duration);
+                GameObject particulaclone = (GameObject)Instantiate(comboparticula, centrojogo.position, Quaternion.identity);
+                Destroy(particulaclone, particulaclone.particleSystem.duration);
                 pontosjogo = pontosjogo + 500;
                 tremecamera.treme = "s";
             }
             if (combovalor == 40)
             {
                 comboobject.renderer.material = materiaiscombo[3];
-                GameObject tempobj1 =
+                GameObject comboclone =
                 (GameObject)Instantiate(comboobject, centrojogo.position, Quaternion.identity);
-                tempobj1.transform.Rotate(90, -90, -270);
+                comboclone.transform.Rotate(90, -90, -270);
                 comboparticula.renderer.material = materiaiscombo[3];
-                GameObject tempobj = (GameObject)Instantiate(comboparticula, centrojogo.position, Quaternion.identity);
-                Destroy(tempobj, tempobj.particleSystem.duration);
+                GameObject particulaclone = (GameObject)Instantiate(comboparticula, centrojogo.position, Quaternion.identity);
+                Destroy(particulaclone, particulaclone.particleSystem.duration);
                 pontosjogo = pontosjogo + 500;
                 tremecamera.treme = "s";
             }
             if (combovalor == 48)
             {
                 comboobject.renderer.material = materiaiscombo[3];
-                GameObject tempobj1 =
+                GameObject comboclone =
                 (GameObject)Instantiate(comboobject, centrojogo.position, Quaternion.identity);
-                tempobj1.transform.Rotate(90, -90, -270);
+                comboclone.transform.Rotate(90, -90, -270);
                 comboparticula.renderer.material = materiaiscombo[3];
-                GameObject tempobj = (GameObject)Instantiate(comboparticula, centrojogo.position, Quaternion.identity);
-                Destroy(tempobj, tempobj.particleSystem.duration);
+                GameObject particulaclone = (GameObject)Instantiate(comboparticula, centrojogo.position, Quaternion.identity);
+                Destroy(particulaclone, particulaclone.particleSystem.duration);
                 pontosjogo = pontosjogo + 500;
                 tremecamera.treme = "s";
             }
             if (combovalor == 56)
             {
                 comboobject.renderer.material = materiaiscombo[3];
-                GameObject tempobj1 =
+                GameObject comboclone =
                 (GameObject)Instantiate(comboobject, centrojogo.position, Quaternion.identity);
-                tempobj1.transform.Rotate(90, -90, -270);
+                comboclone.transform.Rotate(90, -90, -270);
                 comboparticula.renderer.material = materiaiscombo[3];
-                GameObject tempobj = (GameObject)Instantiate(comboparticula, centrojogo.position, Quaternion.identity);
-                Destroy(tempobj, tempobj.particleSystem.duration);
+                GameObject particulaclone = (GameObject)Instantiate(comboparticula, centrojogo.position, Quaternion.identity);
+                Destroy(particulaclone, particulaclone.particleSystem.duration);
                 pontosjogo = pontosjogo + 500;
                 tremecamera.treme = "s";
             }
             if (combovalor == 64)
             {
                 comboobject.renderer.material = materiaiscombo[3];
-                GameObject tempobj1 =
+                GameObject comboclone =
                 (GameObject)Instantiate(comboobject, centrojogo.position, Quaternion.identity);
-                tempobj1.transform.Rotate(90, -90, -270);
+                comboclone.transform.Rotate(90, -90, -270);
                 comboparticula.renderer.material = materiaiscombo[3];
-                GameObject tempobj = (GameObject)Instantiate(comboparticula, centrojogo.position, Quaternion.identity);
-                Destroy(tempobj, tempobj.particleSystem.duration);
+                GameObject particulaclone = (GameObject)Instantiate(comboparticula, centrojogo.position, Quaternion.identity);
+                Destroy(particulaclone, particulaclone.particleSystem.duration);
                 pontosjogo = pontosjogo + 500;
                 tremecamera.treme = "s";
             }
